@@ -1,0 +1,11 @@
+using System.Collections.ObjectModel;
+
+namespace RenraVik
+{
+    ///<summary>Messages class inherits Colection of Message objects</summary>
+    public class Messages : Collection<Message>
+    {
+        ///<summary>Constructor</summary>
+        public Messages(): base(){ }
+    }
+}

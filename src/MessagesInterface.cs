@@ -1,0 +1,11 @@
+using System.Collections.ObjectModel;
+
+namespace RenraVik
+{
+    ///<summary>MessagesInterface class inherits Colection of MessageInterface objects</summary>
+    public class MessagesInterface : Collection<MessageInterface>
+    {
+        ///<summary>Constructor</summary>
+        public MessagesInterface(): base(){ }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.ObjectModel;
+
+namespace RenraVik
+{
+    ///<summary>OAuths class inherits Colection of OAuth objects</summary>
+    public class OAuths : Collection<OAuth>
+    {
+        ///<summary>Constructor</summary>
+        public OAuths(): base(){ }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.ObjectModel;
+
+namespace RenraVik
+{
+    ///<summary>TreeListNodes class inherits Colection of TreeListNode objects</summary>
+    public class TreeListNodes : Collection<TreeListNode>
+    {
+        ///<summary>Constructor</summary>
+        public TreeListNodes(): base(){ }
+    }
+}
