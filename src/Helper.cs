@@ -7,10 +7,6 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraTreeList;
 
 namespace RenraVik
 {

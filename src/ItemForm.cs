@@ -1,15 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Controls;
-using DevExpress.Utils;
-using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraTreeList;
-using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraRichEdit;
-
-
 namespace RenraVik
 {
     public partial class ItemForm : Form

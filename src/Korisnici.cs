@@ -1,0 +1,11 @@
+using System.Collections.ObjectModel;
+
+namespace RenraVik
+{
+    ///<summary>Korisnici class inherits Colection of Korisnik objects</summary>
+    public class Korisnici : Collection<Korisnik>
+    {
+        ///<summary>Constructor</summary>
+        public Korisnici(): base(){ }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.ObjectModel;
+
+namespace RenraVik
+{
+    ///<summary>VerzijaBazeKolekcija class inherits Colection of VerzijaBaze objects</summary>
+    public class VerzijaBazeKolekcija : Collection<VerzijaBaze>
+    {
+        ///<summary>Constructor</summary>
+        public VerzijaBazeKolekcija(): base(){ }
+    }
+}
