@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Configuration;
 using System.Windows.Forms;
 
 namespace RenraVik
@@ -17,14 +18,18 @@ namespace RenraVik
          /// Under OAuth this must match the redirect address registered for the client.
          /// </summary>
          public static string redirectUri = "http://localhost:4511/";
-         public static string urlAuthorize = "https://arkona.valletor.com/Authorize";
-         public static string urlToken = "https://arkona.valletor.com/Token";
-         public static string urlLogin = "https://arkona.valletor.com/UserLogIn";
-         public static string urlMessage = "https://arkona.valletor.com/REST/v1/Message";
-         public static string urlUserMe = "https://arkona.valletor.com/REST/v1/User/Me";
-         public static string urlUser = "https://arkona.valletor.com/REST/v1/User/Info";
-         public static string urlArticle = "https://arkona.valletor.com/REST/v1/Article";
-         public static string urlLookUp = "https://arkona.valletor.com/REST/v1/LookUp";
+         /// <summary>
+         /// The server's address, from the setting ServerUrl in App.config; the addresses below are built from it.
+         /// </summary>
+         public static string serverUrl = ConfigurationManager.AppSettings["ServerUrl"] ?? "https://arkona.valletor.com";
+         public static string urlAuthorize = serverUrl + "/Authorize";
+         public static string urlToken = serverUrl + "/Token";
+         public static string urlLogin = serverUrl + "/UserLogIn";
+         public static string urlMessage = serverUrl + "/REST/v1/Message";
+         public static string urlUserMe = serverUrl + "/REST/v1/User/Me";
+         public static string urlUser = serverUrl + "/REST/v1/User/Info";
+         public static string urlArticle = serverUrl + "/REST/v1/Article";
+         public static string urlLookUp = serverUrl + "/REST/v1/LookUp";
 
          public static string accessToken = "";
 
