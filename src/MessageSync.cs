@@ -7,7 +7,7 @@ namespace RenraVik
 {
     /// <summary>
     /// Compares a local and a server Messages by Message_id. deleteserver and newserver stay null
-    /// until Compare runs; edititem starts empty and only ComparePoruke adds to it.
+    /// until Compare runs; edititem starts empty and Compare adds to it, through ComparePoruke.
     /// </summary>
     public class MessageSync
     {
@@ -46,6 +46,8 @@ namespace RenraVik
                 // each in its list's own order.
                 deleteserver = ListToCollection(localitem, deletelocalID);
                 newserver =  ListToCollection(serveritem, newserverID);
+                // Messages read on the server since the last sync go to edititem.
+                CompareCommonPoruke(commonlocalID);
             }
             catch (MessagesException ex)
             {

@@ -54,6 +54,8 @@ namespace RenraVik
             try
             {
                 this.korisnik = GetKorisnik();
+                // ResolveOneDirection writes the signed-in user from SessionSettings.
+                SessionSettings.korisnik = this.korisnik;
 
                 // The first fetch asks the server for item names (article_name=true). Later
                 // fetches skip them, and ResolveOneDirection looks titles up only for new
@@ -474,9 +476,10 @@ namespace RenraVik
                 receiver_id = message.Id_user_reply_to;
 
             // message_parent_id ties the reply to the message being answered.
+            // Title and content are form-encoded, so that "&" or "+" in them reaches the server.
             cws.HttpPostPut(Common.urlMessage, "receiver_id=" + receiver_id + 
-                            "&title=" + message.Title + 
-                            "&content=" + message.Content +
+                            "&title=" + System.Web.HttpUtility.UrlEncode(message.Title) + 
+                            "&content=" + System.Web.HttpUtility.UrlEncode(message.Content) +
                             "&message_parent_id="+message.Message_parent_id, "POST", true, SessionSettings.oauth.Access_token, ref response); 
 
             if (SessionSettings.IsError(response))
