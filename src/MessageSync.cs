@@ -161,6 +161,9 @@ namespace RenraVik
                 // cleared here, so repeated calls can add the same server message again.
                 if (first.Is_read < second.Is_read)
                 {
+                    // The server row has no item title (later syncs don't ask for it), so the
+                    // local one is kept.
+                    second.Article_title = first.Article_title;
                     edititem.Add(second);
                 }
             }

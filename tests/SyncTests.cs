@@ -65,7 +65,9 @@ namespace Poruke.Tests
 
             CollectionObject cObject = new CollectionObject();
             Assert.Equal("Bicikl (42)", cObject.GetMessages(" AND Message_id = 9").Single().Article_title);
-            Assert.Equal(1, cObject.GetMessages(" AND Message_id = 1").Single().Is_read);
+            Message read = cObject.GetMessages(" AND Message_id = 1").Single();
+            Assert.Equal(1, read.Is_read);
+            Assert.Equal("Bicikl", read.Article_title);
             Assert.Equal(1, cObject.GetMessages(" AND Message_id = 2").Single().Is_archive);
             Assert.Equal("marko", cObject.GetKorisnik("").Single().User_name);
             Assert.True(cObject.GetConfigTableKolekcija("")[0].LastSync > DateTime.Now.AddMinutes(-5));
