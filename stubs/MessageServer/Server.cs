@@ -191,7 +191,9 @@ namespace MessageServer
                 return Error(6, "receiver_not_found", "Primalac ne postoji.");
             JArray messages = (JArray)data["messages"];
             JToken parent = messages.FirstOrDefault(m => m.Value<string>("message_id") == form["message_parent_id"]);
-            int id = messages.Select(m => m.Value<int>("message_id")).DefaultIfEmpty(0).Max() + 1;
+            // Ids are not reused, even after a message is removed from the file by hand.
+            int id = Math.Max(data.Value<int?>("next_message_id") ?? 0, messages.Select(m => m.Value<int>("message_id")).DefaultIfEmpty(0).Max() + 1);
+            data["next_message_id"] = id + 1;
             messages.Add(new JObject
             {
                 ["message_id"] = id,

@@ -176,8 +176,13 @@ namespace System.Data.OleDb
         private static bool IsWord(string sql, int at, string word)
         {
             return string.Compare(sql, at, word, 0, word.Length, StringComparison.OrdinalIgnoreCase) == 0
-                && (at == 0 || !char.IsLetterOrDigit(sql[at - 1]))
-                && (at + word.Length == sql.Length || !char.IsLetterOrDigit(sql[at + word.Length]));
+                && (at == 0 || !IsNameChar(sql[at - 1]))
+                && (at + word.Length == sql.Length || !IsNameChar(sql[at + word.Length]));
+        }
+
+        private static bool IsNameChar(char c)
+        {
+            return char.IsLetterOrDigit(c) || c == '_';
         }
     }
 
