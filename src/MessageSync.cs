@@ -7,7 +7,7 @@ namespace RenraVik
 {
     /// <summary>
     /// Compares a local and a server Messages by Message_id. deleteserver and newserver stay null
-    /// until Compare runs; edititem starts empty and Compare adds to it, through ComparePoruke.
+    /// until Compare runs; edititem starts empty and only ComparePoruke adds to it.
     /// </summary>
     public class MessageSync
     {
