@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
+using System.Globalization;
 using System.Resources;
 using System.Reflection;
 using System.Windows.Forms;
@@ -432,7 +433,7 @@ namespace RenraVik
                 Connect();
                 foreach (ConfigTable item in pi) 
                 { 
-                    string strupdatecmd = "Update ConfigTable Set LastSync = #" + item.LastSync + "#";
+                    string strupdatecmd = "Update ConfigTable Set LastSync = #" + item.LastSync.ToString(CultureInfo.InvariantCulture) + "#";
                     OleDbCommand cmd = new OleDbCommand(strupdatecmd, OleDbConn);
                     cmd.ExecuteNonQuery();
                 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Data.OleDb;
@@ -51,11 +52,11 @@ namespace RenraVik
                     }
                     else if (info.PropertyType.Name.Contains("DateTime"))
                     {
-                        line = line + "#" + ((info.GetValue(obj, null) == null) ? info.GetValue(obj, null) : info.GetValue(obj, null).ToString().Replace("'", "''")) + "#,";
+                        line = line + "#" + ((info.GetValue(obj, null) == null) ? info.GetValue(obj, null) : Convert.ToString(info.GetValue(obj, null), CultureInfo.InvariantCulture).Replace("'", "''")) + "#,";
                     }
                     else
                     {
-                        line = line + info.GetValue(obj, null) + ",";
+                        line = line + Convert.ToString(info.GetValue(obj, null), CultureInfo.InvariantCulture) + ",";
                     }
                 }
                 line = line.Remove(line.Length - 1);
@@ -86,11 +87,11 @@ namespace RenraVik
                         }
                         else if (info.PropertyType.Name.Contains("DateTime"))
                         {
-                            line = line + info.Name + " = #" + ((info.GetValue(obj, null) == null) ? info.GetValue(obj, null) : info.GetValue(obj, null).ToString().Replace("'", "''")) + "#,";
+                            line = line + info.Name + " = #" + ((info.GetValue(obj, null) == null) ? info.GetValue(obj, null) : Convert.ToString(info.GetValue(obj, null), CultureInfo.InvariantCulture).Replace("'", "''")) + "#,";
                         }
                         else
                         {
-                            line = line + info.Name + " = " + info.GetValue(obj, null) + ",";
+                            line = line + info.Name + " = " + Convert.ToString(info.GetValue(obj, null), CultureInfo.InvariantCulture) + ",";
                         }
                     }
                 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -38,9 +39,12 @@ namespace Poruke.Tests
 
         private MessageServer.Server server;
         public string DataFile;
+        private readonly CultureInfo culture = CultureInfo.CurrentCulture;
 
+        /// <summary>Runs under the Serbian culture of the program's users.</summary>
         public Okruzenje()
         {
+            CultureInfo.CurrentCulture = new CultureInfo("sr-Latn-RS");
             File.Delete(Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "MasterPoruke.mdb"));
             Program.Pripremi();
             Common.isLogin = false;
@@ -73,7 +77,7 @@ namespace Poruke.Tests
         {
             Assert.True(new LoginForm().Prijavi("marko", "tajna"));
             MainForm mainForm = new MainForm();
-            mainForm.Sinhronizuj();
+            Assert.Empty(ZatvoriPoruke(mainForm.Sinhronizuj));
             return mainForm;
         }
 
@@ -116,6 +120,7 @@ namespace Poruke.Tests
         {
             if (server != null) server.Stop();
             if (DataFile != null) File.Delete(DataFile);
+            CultureInfo.CurrentCulture = culture;
         }
     }
 }

@@ -1,8 +1,9 @@
 // Stand-in for System.Data.OleDb and the Jet provider: Mono's OleDb is not implemented and there
 // is no Jet here. These classes, compiled into the program, take the place of the ones DataObject
 // uses and hand the work on to SQLite through Mono.Data.Sqlite. The connection string's Data
-// Source is the database file; Jet's #...# date literals outside quoted text become dates SQLite
-// stores, the Jet type MEMO becomes TEXT, and ? parameters bind by position.
+// Source is the database file; Jet's #...# date literals outside quoted text, read as Jet reads
+// them (month before day, whatever the machine's culture), become dates SQLite stores, the Jet
+// type MEMO becomes TEXT, and ? parameters bind by position.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -160,7 +161,7 @@ namespace System.Data.OleDb
                 else if (c == '#')
                 {
                     int end = sql.IndexOf('#', i + 1);
-                    DateTime date = DateTime.Parse(sql.Substring(i + 1, end - i - 1), CultureInfo.CurrentCulture);
+                    DateTime date = DateTime.Parse(sql.Substring(i + 1, end - i - 1), CultureInfo.InvariantCulture);
                     result.Append("'" + date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'");
                     i = end;
                 }
