@@ -184,7 +184,8 @@ namespace RenraVik
             }
             catch (Exception)
             {
-                if (File.Exists(destination)) File.Delete(destination);
+                // Once the original is gone, the compacted copy is the only database left.
+                if (File.Exists(destination) && File.Exists(source)) File.Delete(destination);
                 return false;
             }
         }

@@ -69,7 +69,7 @@ namespace RenraVik
 
             foreach (var item in d)
             {
-                DataColumn[] tempo = new DataColumn[numColumn];
+                DataColumn[] tempo = new DataColumn[d.Count];
                 tempo[i] = new DataColumn(item.Key);
                 tempo[i].DataType = System.Type.GetType("System.String");
                 dt.Columns.Add(tempo[i]);

@@ -291,7 +291,7 @@ namespace RenraVik
             Korisnik k = new Korisnik();
 
             string response = "";
-            cws.HttpGet(Common.urlUser + "?user_name=" + user, true, SessionSettings.oauth.Access_token, ref response);
+            cws.HttpGet(Common.urlUser + "?user_name=" + System.Web.HttpUtility.UrlEncode(user), true, SessionSettings.oauth.Access_token, ref response);
             if (SessionSettings.IsError(response))
             {
                 ErrorObject eo = new ErrorObject();

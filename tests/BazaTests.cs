@@ -89,7 +89,7 @@ namespace Poruke.Tests
             Assert.Equal("A & B", messages.Single().Title);
             Assert.Equal(42, messages.Single().Article_id);
 
-            Dictionary<string, string> user = new Dictionary<string, string> { ["user_id"] = "3", ["user_name"] = "ana", ["name"] = "Ana", ["sur_name"] = "Anic" };
+            Dictionary<string, string> user = new Dictionary<string, string> { ["user_id"] = "3", ["user_name"] = "ana", ["name"] = "Ana", ["sur_name"] = "Anic", ["email"] = "ana@example.com" };
             Assert.Equal("ana", new JSONFormat().GetRSingle(user, new Korisnik()).Single().User_name);
         }
 
