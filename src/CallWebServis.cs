@@ -37,12 +37,14 @@ namespace RenraVik
                 if (IsAuth) req.Headers.Add("Authorization", "Bearer " + Authorization);
 
 
-                WebResponse resp = req.GetResponse();
-                StreamReader sr = new StreamReader(resp.GetResponseStream());
-                // Only GET trims the body; the POST/PUT methods return it exactly as read.
-                str = sr.ReadToEnd().Trim();
-                sr.Close();
-                resp.Close();
+                using (WebResponse resp = req.GetResponse())
+                using (StreamReader sr = new StreamReader(resp.GetResponseStream()))
+                {
+                    // Only GET trims the body; the POST/PUT methods return it exactly as read.
+                    str = sr.ReadToEnd().Trim();
+                    sr.Close();
+                    resp.Close();
+                }
 
                 HttpGetSucceeded = true;
 
@@ -53,6 +55,8 @@ namespace RenraVik
             }
             catch (System.Exception ex)
             {
+                // An error status arrives as a WebException that holds the open response.
+                if (ex is WebException && ((WebException)ex).Response != null) ((WebException)ex).Response.Close();
                 throw new MessagesException("Error 0047: " + GetType().Name + ": " + ex.Message, Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
 
@@ -94,22 +98,26 @@ namespace RenraVik
                 req.ContentLength = data.Length;
 
                 //sa kreiranog requesta citamo stream
-                Stream stream = req.GetRequestStream();
-                //upisujemo u stream
-                stream.Write(data, 0, data.Length);
-                // The body has to be written and the stream closed before GetResponse, which sends
-                // the request and waits for the reply.
-                stream.Close();
+                using (Stream stream = req.GetRequestStream())
+                {
+                    //upisujemo u stream
+                    stream.Write(data, 0, data.Length);
+                    // The body has to be written and the stream closed before GetResponse, which sends
+                    // the request and waits for the reply.
+                    stream.Close();
+                }
 
                 //obrada odgovora
                 //sa kreiranog requesta citamo response
-                WebResponse resp = req.GetResponse();
-                StreamReader sr = new StreamReader(resp.GetResponseStream());
-                //ucitavanje celog streama                
-                str = sr.ReadToEnd();
+                using (WebResponse resp = req.GetResponse())
+                using (StreamReader sr = new StreamReader(resp.GetResponseStream()))
+                {
+                    //ucitavanje celog streama                
+                    str = sr.ReadToEnd();
 
-                //zatvaranje response-a
-                resp.Close();
+                    //zatvaranje response-a
+                    resp.Close();
+                }
 
                 HttpPostSucceeded = true;
             }
@@ -119,6 +127,8 @@ namespace RenraVik
             }
             catch (System.Exception ex)
             {
+                // An error status arrives as a WebException that holds the open response.
+                if (ex is WebException && ((WebException)ex).Response != null) ((WebException)ex).Response.Close();
                 throw new MessagesException("Error 0048: " + GetType().Name + ": " + ex.Message, Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
 
@@ -159,20 +169,24 @@ namespace RenraVik
                 req.ContentLength = data.Length;
 
                 //sa kreiranog requesta citamo stream
-                Stream stream = req.GetRequestStream();
-                //upisujemo u stream
-                stream.Write(data, 0, data.Length);
-                stream.Close();
+                using (Stream stream = req.GetRequestStream())
+                {
+                    //upisujemo u stream
+                    stream.Write(data, 0, data.Length);
+                    stream.Close();
+                }
 
                 //obrada odgovora
                 //sa kreiranog requesta citamo response
-                WebResponse resp = req.GetResponse();
-                StreamReader sr = new StreamReader(resp.GetResponseStream());
-                //ucitavanje celog streama                
-                str = sr.ReadToEnd();
+                using (WebResponse resp = req.GetResponse())
+                using (StreamReader sr = new StreamReader(resp.GetResponseStream()))
+                {
+                    //ucitavanje celog streama                
+                    str = sr.ReadToEnd();
 
-                //zatvaranje response-a
-                resp.Close();
+                    //zatvaranje response-a
+                    resp.Close();
+                }
 
                 HttpPostSucceeded = true;
             }
@@ -182,6 +196,8 @@ namespace RenraVik
             }
             catch (System.Exception ex)
             {
+                // An error status arrives as a WebException that holds the open response.
+                if (ex is WebException && ((WebException)ex).Response != null) ((WebException)ex).Response.Close();
                 throw new MessagesException("Error 0049: " + GetType().Name + ": " + ex.Message, Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
 
