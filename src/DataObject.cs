@@ -43,6 +43,8 @@ namespace RenraVik
         {
             try
             {
+                // While a transaction is pending, its connection is kept for every call.
+                if (OleDbTran != null) return true;
 
 			    String conString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Helper.DataSource + "";
 			
@@ -65,7 +67,7 @@ namespace RenraVik
         {
             try
             {
-                if (OleDbConn != null && OleDbConn.State == ConnectionState.Open)
+                if (OleDbConn != null && OleDbConn.State == ConnectionState.Open && OleDbTran == null)
                 {
                     OleDbConn.Close();
                 }
@@ -106,6 +108,7 @@ namespace RenraVik
                 if (OleDbTran != null)
                 {
                     OleDbTran.Commit();
+                    OleDbTran = null;
                 }
                 return true;
             }
@@ -126,6 +129,7 @@ namespace RenraVik
                 if (OleDbTran != null)
                 {
                     OleDbTran.Rollback();
+                    OleDbTran = null;
                 }
                 return true;
             }
@@ -148,7 +152,7 @@ namespace RenraVik
                     if (mdbVersion < script.Key && appVersion >= script.Key) {
                         foreach (string query in script.Value) {
                             string sqlQuery = query;
-                            OleDbCommand cmd = new OleDbCommand(sqlQuery, OleDbConn);
+                            OleDbCommand cmd = new OleDbCommand(sqlQuery, OleDbConn, OleDbTran);
                             cmd.ExecuteNonQuery();
                         }
                     }
@@ -164,6 +168,10 @@ namespace RenraVik
             {
                 throw new MessagesException("Error 0007: " + GetType().Name + ": " + ex.Message, System.Reflection.Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
+            finally
+            {
+                Disconnect();
+            }
         }
         public int GetMessageCount(string clause)
         {
@@ -174,6 +182,7 @@ namespace RenraVik
                 string str = "";
                 str = "select count(*) from Poruke where 1 = 1 " + clause;
                 OleDbDataAdapter da = new OleDbDataAdapter(str, this.OleDbConn);
+                da.SelectCommand.Transaction = OleDbTran;
                 da.Fill(oDataTable);
                 oDataTable.TableName = "Poruke";
                 this.Disconnect();
@@ -187,6 +196,10 @@ namespace RenraVik
             {
                 throw new MessagesException("Error 0073: " + GetType().Name + ": " + ex.Message, System.Reflection.Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
+            finally
+            {
+                Disconnect();
+            }
         }
         public DataTable GetConfigTableKolekcija(string clause) 
         {
@@ -198,6 +211,7 @@ namespace RenraVik
 		       string strselectcmd = "";
 		       strselectcmd = "select " + Helper.GetAllProperties(obj) + " from ConfigTable where 1 = 1 " + clause;
 		       OleDbDataAdapter da =  new OleDbDataAdapter(strselectcmd, this.OleDbConn);
+		       da.SelectCommand.Transaction = OleDbTran;
 		       da.Fill(oDataTable);
 		       oDataTable.TableName = "ConfigTable";
 		       this.Disconnect();
@@ -211,6 +225,10 @@ namespace RenraVik
             {
                 throw new MessagesException("Error 0008: " + GetType().Name + ": " + ex.Message, System.Reflection.Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
+            finally
+            {
+                Disconnect();
+            }
         }
         public DataTable GetMessages(string clause) 
         {
@@ -222,6 +240,7 @@ namespace RenraVik
 	            string strselectcmd = "";
 	            strselectcmd = "select " + Helper.GetAllProperties(obj) + " from Poruke where 1 = 1 " + clause;
 	            OleDbDataAdapter da =  new OleDbDataAdapter(strselectcmd, this.OleDbConn);
+	            da.SelectCommand.Transaction = OleDbTran;
 	            da.Fill(oDataTable);
 	            oDataTable.TableName = "Poruke";
 	            this.Disconnect();
@@ -235,6 +254,10 @@ namespace RenraVik
             {
                 throw new MessagesException("Error 0009: " + GetType().Name + ": " + ex.Message, System.Reflection.Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
+            finally
+            {
+                Disconnect();
+            }
         }
         public DataTable GetVerzijaBazeKolekcija(string clause) 
         {
@@ -246,6 +269,7 @@ namespace RenraVik
                   string strselectcmd = "";
                   strselectcmd = "select " + Helper.GetAllProperties(obj) + " from VerzijaBaze where 1 = 1 " + clause;
                   OleDbDataAdapter da = new OleDbDataAdapter(strselectcmd, this.OleDbConn);
+                  da.SelectCommand.Transaction = OleDbTran;
                   da.Fill(oDataTable);
                   oDataTable.TableName = "VerzijaBaze";
                   this.Disconnect();
@@ -259,6 +283,10 @@ namespace RenraVik
             {
                 throw new MessagesException("Error 0010: " + GetType().Name + ": " + ex.Message, System.Reflection.Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
+            finally
+            {
+                Disconnect();
+            }
         } 
         public DataTable GetOAuthParams(string clause) 
         {
@@ -270,6 +298,7 @@ namespace RenraVik
                 string strselectcmd = "";
                 strselectcmd = "select " + Helper.GetAllProperties(obj) + " from OAuth where 1 = 1 " + clause;
                 OleDbDataAdapter da = new OleDbDataAdapter(strselectcmd, this.OleDbConn);
+                da.SelectCommand.Transaction = OleDbTran;
                 da.Fill(oDataTable);
                 oDataTable.TableName = "OAuth";
                 this.Disconnect();
@@ -283,6 +312,10 @@ namespace RenraVik
             {
                 throw new MessagesException("Error 0011: " + GetType().Name + ": " + ex.Message, System.Reflection.Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
+            finally
+            {
+                Disconnect();
+            }
         }
         public DataTable GetKorisnik(string clause) 
         {
@@ -294,6 +327,7 @@ namespace RenraVik
                 string strselectcmd = "";
                 strselectcmd = "select " + Helper.GetAllProperties(obj) + " from Korisnik where 1 = 1 " + clause;
                 OleDbDataAdapter da = new OleDbDataAdapter(strselectcmd, this.OleDbConn);
+                da.SelectCommand.Transaction = OleDbTran;
                 da.Fill(oDataTable);
                 oDataTable.TableName = "Korisnik";
                 this.Disconnect();
@@ -308,6 +342,10 @@ namespace RenraVik
             {
                 throw new MessagesException("Error 0012: " + GetType().Name + ": " + ex.Message, System.Reflection.Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
+            finally
+            {
+                Disconnect();
+            }
         }
         public bool InsertConfigTableKolekcija(ConfigTables pi) 
         {
@@ -317,7 +355,7 @@ namespace RenraVik
                 foreach (ConfigTable item in pi) 
                 {
                     string strinsertcmd = "insert into ConfigTable (" + Helper.GetAllProperties(item) + ") Values ( " + Helper.GetInsertString(item) + " ) ";
-                    OleDbCommand cmd = new OleDbCommand(strinsertcmd, OleDbConn);
+                    OleDbCommand cmd = new OleDbCommand(strinsertcmd, OleDbConn, OleDbTran);
                     cmd.ExecuteNonQuery();
                 }
                 Disconnect();
@@ -332,6 +370,10 @@ namespace RenraVik
             {
                 throw new MessagesException("Error 0013: " + GetType().Name + ": " + ex.Message, System.Reflection.Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
+            finally
+            {
+                Disconnect();
+            }
         }
         public bool InsertMessages(Messages pi) 
         {
@@ -341,7 +383,7 @@ namespace RenraVik
                 foreach (Message item in pi) 
                 {
                     string strinsertcmd = "insert into Poruke (" + Helper.GetAllProperties(item) + ") Values ( " + Helper.GetInsertString(item) + " ) ";
-                    OleDbCommand cmd = new OleDbCommand(strinsertcmd, OleDbConn);
+                    OleDbCommand cmd = new OleDbCommand(strinsertcmd, OleDbConn, OleDbTran);
 	                cmd.ExecuteNonQuery();
                 }
                 Disconnect();
@@ -355,6 +397,10 @@ namespace RenraVik
             {
                 throw new MessagesException("Error 0014: " + GetType().Name + ": " + ex.Message, System.Reflection.Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
+            finally
+            {
+                Disconnect();
+            }
         }
         public bool InsertVerzijaBazeKolekcija(VerzijaBazeKolekcija pi) 
         {
@@ -365,7 +411,7 @@ namespace RenraVik
                 foreach (VerzijaBaze item in pi) 
                 {
                     string strinsertcmd = "insert into VerzijaBaze (" + Helper.GetAllProperties(item) + ") Values ( " + Helper.GetInsertString(item) + " ) ";
-                    OleDbCommand cmd = new OleDbCommand(strinsertcmd, this.OleDbConn);
+                    OleDbCommand cmd = new OleDbCommand(strinsertcmd, this.OleDbConn, OleDbTran);
                     cmd.ExecuteNonQuery();
                 }
                 this.Disconnect();
@@ -379,6 +425,10 @@ namespace RenraVik
             {
                 throw new MessagesException("Error 0015: " + GetType().Name + ": " + ex.Message, System.Reflection.Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
+            finally
+            {
+                Disconnect();
+            }
         }
         public bool InsertOAuths(OAuths pi) 
         {
@@ -388,7 +438,7 @@ namespace RenraVik
                 foreach (OAuth item in pi) 
                 {
                     string strinsertcmd = "insert into OAuth (" + Helper.GetAllProperties(item) + ") Values ( " + Helper.GetInsertString(item) + " ) ";
-                    OleDbCommand cmd = new OleDbCommand(strinsertcmd, OleDbConn);
+                    OleDbCommand cmd = new OleDbCommand(strinsertcmd, OleDbConn, OleDbTran);
                     cmd.ExecuteNonQuery();
                 }
                 Disconnect();
@@ -402,6 +452,10 @@ namespace RenraVik
             {
                 throw new MessagesException("Error 0016: " + GetType().Name + ": " + ex.Message, System.Reflection.Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
+            finally
+            {
+                Disconnect();
+            }
         }
         public bool InsertKorisnici(Korisnici pi) 
         {
@@ -411,7 +465,7 @@ namespace RenraVik
                 foreach (Korisnik item in pi) 
                 {
                     string strinsertcmd = "insert into Korisnik (" + Helper.GetAllProperties(item) + ") Values ( " + Helper.GetInsertString(item) + " ) ";
-                    OleDbCommand cmd = new OleDbCommand(strinsertcmd, OleDbConn);
+                    OleDbCommand cmd = new OleDbCommand(strinsertcmd, OleDbConn, OleDbTran);
                     cmd.ExecuteNonQuery();
                 }
                 Disconnect();
@@ -425,6 +479,10 @@ namespace RenraVik
             {
                 throw new MessagesException("Error 0017: " + GetType().Name + ": " + ex.Message, System.Reflection.Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
+            finally
+            {
+                Disconnect();
+            }
         }
         public bool UpdateConfigTableKolekcija(ConfigTables pi) 
         {
@@ -434,7 +492,7 @@ namespace RenraVik
                 foreach (ConfigTable item in pi) 
                 { 
                     string strupdatecmd = "Update ConfigTable Set LastSync = #" + item.LastSync.ToString(CultureInfo.InvariantCulture) + "#";
-                    OleDbCommand cmd = new OleDbCommand(strupdatecmd, OleDbConn);
+                    OleDbCommand cmd = new OleDbCommand(strupdatecmd, OleDbConn, OleDbTran);
                     cmd.ExecuteNonQuery();
                 }
                 Disconnect();
@@ -448,6 +506,10 @@ namespace RenraVik
             {
                 throw new MessagesException("Error 0018: " + GetType().Name + ": " + ex.Message, System.Reflection.Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
+            finally
+            {
+                Disconnect();
+            }
         }
         public bool UpdateMessages(Messages pi) 
         {
@@ -458,7 +520,7 @@ namespace RenraVik
                 foreach (Message item in pi) 
                 {
                     string strupdatecmd = "Update Poruke Set " + Helper.GetUpdateString("ID", item) + " Where message_id = " + item.Message_id + "";
-                    OleDbCommand cmd = new OleDbCommand(strupdatecmd, OleDbConn);
+                    OleDbCommand cmd = new OleDbCommand(strupdatecmd, OleDbConn, OleDbTran);
                     cmd.ExecuteNonQuery();
                 }
                 Disconnect();
@@ -472,6 +534,10 @@ namespace RenraVik
             {
                 throw new MessagesException("Error 0019: " + GetType().Name + ": " + ex.Message, System.Reflection.Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
+            finally
+            {
+                Disconnect();
+            }
         }
         public bool UpdateVerzijaBazeKolekcija(VerzijaBazeKolekcija pi) 
         {
@@ -481,7 +547,7 @@ namespace RenraVik
                 foreach (VerzijaBaze item in pi)
                 {
                     string strupdatecmd = "Update VerzijaBaze Set id = ?";
-                    OleDbCommand cmd = new OleDbCommand(strupdatecmd, OleDbConn);
+                    OleDbCommand cmd = new OleDbCommand(strupdatecmd, OleDbConn, OleDbTran);
                     cmd.Parameters.AddWithValue("@id", Convert.ToString(item.Id));
                     cmd.ExecuteNonQuery();
                 }
@@ -496,6 +562,10 @@ namespace RenraVik
             {
                 throw new MessagesException("Error 0020: " + GetType().Name + ": " + ex.Message, System.Reflection.Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
+            finally
+            {
+                Disconnect();
+            }
         }
         public bool UpdateOAuths(OAuths pi) 
         {
@@ -505,7 +575,7 @@ namespace RenraVik
                 foreach (OAuth item in pi)
                 {
                     string strupdatecmd = "Update OAuth Set " + Helper.GetUpdateString("ID", item);
-                    OleDbCommand cmd = new OleDbCommand(strupdatecmd, OleDbConn);
+                    OleDbCommand cmd = new OleDbCommand(strupdatecmd, OleDbConn, OleDbTran);
                     cmd.ExecuteNonQuery();
                 }
                 Disconnect();
@@ -519,6 +589,10 @@ namespace RenraVik
             {
                 throw new MessagesException("Error 0021: " + GetType().Name + ": " + ex.Message, System.Reflection.Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
+            finally
+            {
+                Disconnect();
+            }
         }
         public bool UpdateKorisnici(Korisnici pi) 
         {
@@ -527,8 +601,9 @@ namespace RenraVik
                 Connect();
                 foreach (Korisnik item in pi)
                 {
-                    string strupdatecmd = "Update Korisnik Set " + Helper.GetUpdateString("ID", item);
-                    OleDbCommand cmd = new OleDbCommand(strupdatecmd, OleDbConn);
+                    string strupdatecmd = "Update Korisnik Set " + Helper.GetUpdateString("ID", item) + " Where user_id = ?";
+                    OleDbCommand cmd = new OleDbCommand(strupdatecmd, OleDbConn, OleDbTran);
+                    cmd.Parameters.AddWithValue("@user_id", item.User_id);
                     cmd.ExecuteNonQuery();
                 }
                 Disconnect();
@@ -542,6 +617,10 @@ namespace RenraVik
             {
                 throw new MessagesException("Error 0022: " + GetType().Name + ": " + ex.Message, System.Reflection.Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
+            finally
+            {
+                Disconnect();
+            }
         }
         public bool DeleteMessages(Messages pi) 
         {
@@ -551,7 +630,7 @@ namespace RenraVik
                 foreach (Message item in pi) 
                 {
                     String strdeletecmd = "Delete From Poruke Where message_id = ?";
-                    OleDbCommand oleDbCommand = new OleDbCommand(strdeletecmd, OleDbConn);
+                    OleDbCommand oleDbCommand = new OleDbCommand(strdeletecmd, OleDbConn, OleDbTran);
                     oleDbCommand.Parameters.AddWithValue("@message_id", item.Message_id);
                     oleDbCommand.ExecuteNonQuery();
                 }
@@ -566,6 +645,10 @@ namespace RenraVik
             {
                 throw new MessagesException("Error 0023: " + GetType().Name + ": " + ex.Message, System.Reflection.Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
+            finally
+            {
+                Disconnect();
+            }
         }
         public bool DeleteOAuth()
         {
@@ -573,7 +656,7 @@ namespace RenraVik
             {
                 this.Connect();
                 string strdeletecmd = "Delete From OAuth";
-                OleDbCommand oleDbCommand = new OleDbCommand(strdeletecmd, this.OleDbConn);
+                OleDbCommand oleDbCommand = new OleDbCommand(strdeletecmd, this.OleDbConn, OleDbTran);
                 oleDbCommand.ExecuteNonQuery();
                 this.Disconnect();
                 return true;
@@ -586,6 +669,10 @@ namespace RenraVik
             {
                 throw new MessagesException("Error 0096: " + GetType().Name + ": " + ex.Message, System.Reflection.Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
+            finally
+            {
+                Disconnect();
+            }
         }
         public bool DeleteVerzijaBazeKolekcija(VerzijaBazeKolekcija pi) 
         {
@@ -595,7 +682,7 @@ namespace RenraVik
                 foreach (VerzijaBaze item in pi) 
                 {
                     String strdeletecmd = "Delete From VerzijaBaze Where id = ?";
-                    OleDbCommand oleDbCommand = new OleDbCommand(strdeletecmd, OleDbConn);
+                    OleDbCommand oleDbCommand = new OleDbCommand(strdeletecmd, OleDbConn, OleDbTran);
                     oleDbCommand.Parameters.AddWithValue("@id", item.Id);
                     oleDbCommand.ExecuteNonQuery();
                 }
@@ -609,6 +696,10 @@ namespace RenraVik
             catch (Exception ex)
             {
                 throw new MessagesException("Error 0024: " + GetType().Name + ": " + ex.Message, System.Reflection.Assembly.GetExecutingAssembly(), MessageType.Error, ex);
+            }
+            finally
+            {
+                Disconnect();
             }
         }
     }

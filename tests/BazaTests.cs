@@ -69,6 +69,21 @@ namespace Poruke.Tests
         }
 
         [Fact]
+        public void WritesInATransactionAreRolledBack()
+        {
+            DataObject dObject = new DataObject();
+            dObject.Connect();
+            dObject.BeginTransaction();
+            Messages messages = new Messages();
+            messages.Add(Poruka(1, "Prva", 0));
+            dObject.InsertMessages(messages);
+            Assert.Equal(1, dObject.GetMessageCount(""));
+            dObject.RollbackTransaction();
+            dObject.Disconnect();
+            Assert.Equal(0, new CollectionObject().GetMessageCount(""));
+        }
+
+        [Fact]
         public void OnlineCheckAnswersWhetherANetworkInterfaceIsUp()
         {
             bool up = NetworkInterface.GetAllNetworkInterfaces().Any(n => n.NetworkInterfaceType != NetworkInterfaceType.Loopback && n.OperationalStatus == OperationalStatus.Up);

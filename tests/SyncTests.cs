@@ -60,16 +60,18 @@ namespace Poruke.Tests
                 messages[1].Remove();
                 messages.Add(added);
             });
-
-            new MainForm().Sinhronizuj();
-
             CollectionObject cObject = new CollectionObject();
+            cObject.InsertKorisnici(new Korisnici { new Korisnik { User_id = 2, User_name = "ana" } });
+
+            Assert.Empty(Okruzenje.ZatvoriPoruke(new MainForm().Sinhronizuj));
+
             Assert.Equal("Bicikl (42)", cObject.GetMessages(" AND Message_id = 9").Single().Article_title);
             Message read = cObject.GetMessages(" AND Message_id = 1").Single();
             Assert.Equal(1, read.Is_read);
             Assert.Equal("Bicikl", read.Article_title);
             Assert.Equal(1, cObject.GetMessages(" AND Message_id = 2").Single().Is_archive);
-            Assert.Equal("marko", cObject.GetKorisnik("").Single().User_name);
+            // Only the signed-in user's row is updated.
+            Assert.Equal(new[] { "marko", "ana" }, cObject.GetKorisnik("").Select(k => k.User_name));
             Assert.True(cObject.GetConfigTableKolekcija("")[0].LastSync > DateTime.Now.AddMinutes(-5));
         }
 

@@ -112,6 +112,12 @@ namespace System.Data.OleDb
             Connection = connection;
         }
 
+        public OleDbCommand(string commandText, OleDbConnection connection, OleDbTransaction transaction)
+            : this(commandText, connection)
+        {
+            Transaction = transaction;
+        }
+
         public string CommandText { get; set; }
         public OleDbConnection Connection { get; set; }
         public OleDbTransaction Transaction { get; set; }
