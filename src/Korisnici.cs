@@ -2,7 +2,7 @@ using System.Collections.ObjectModel;
 
 namespace RenraVik
 {
-    ///<summary>Korisnici class inherits Colection of Korisnik objects</summary>
+    ///<summary>Korisnici class inherits Collection of Korisnik objects</summary>
     public class Korisnici : Collection<Korisnik>
     {
         ///<summary>Constructor</summary>

@@ -2,7 +2,7 @@ using System.Collections.ObjectModel;
 
 namespace RenraVik
 {
-    ///<summary>Messages class inherits Colection of Message objects</summary>
+    ///<summary>Messages class inherits Collection of Message objects</summary>
     public class Messages : Collection<Message>
     {
         ///<summary>Constructor</summary>

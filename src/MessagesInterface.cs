@@ -2,7 +2,7 @@ using System.Collections.ObjectModel;
 
 namespace RenraVik
 {
-    ///<summary>MessagesInterface class inherits Colection of MessageInterface objects</summary>
+    ///<summary>MessagesInterface class inherits Collection of MessageInterface objects</summary>
     public class MessagesInterface : Collection<MessageInterface>
     {
         ///<summary>Constructor</summary>

@@ -2,7 +2,7 @@ using System.Collections.ObjectModel;
 
 namespace RenraVik
 {
-    ///<summary>OAuths class inherits Colection of OAuth objects</summary>
+    ///<summary>OAuths class inherits Collection of OAuth objects</summary>
     public class OAuths : Collection<OAuth>
     {
         ///<summary>Constructor</summary>

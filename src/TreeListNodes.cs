@@ -2,7 +2,7 @@ using System.Collections.ObjectModel;
 
 namespace RenraVik
 {
-    ///<summary>TreeListNodes class inherits Colection of TreeListNode objects</summary>
+    ///<summary>TreeListNodes class inherits Collection of TreeListNode objects</summary>
     public class TreeListNodes : Collection<TreeListNode>
     {
         ///<summary>Constructor</summary>

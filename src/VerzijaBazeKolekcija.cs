@@ -2,7 +2,7 @@ using System.Collections.ObjectModel;
 
 namespace RenraVik
 {
-    ///<summary>VerzijaBazeKolekcija class inherits Colection of VerzijaBaze objects</summary>
+    ///<summary>VerzijaBazeKolekcija class inherits Collection of VerzijaBaze objects</summary>
     public class VerzijaBazeKolekcija : Collection<VerzijaBaze>
     {
         ///<summary>Constructor</summary>
