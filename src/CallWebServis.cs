@@ -56,7 +56,7 @@ namespace RenraVik
             catch (System.Exception ex)
             {
                 // An error status arrives as a WebException that holds the open response.
-                if (ex is WebException && ((WebException)ex).Response != null) ((WebException)ex).Response.Close();
+                (ex as WebException)?.Response?.Close();
                 throw new MessagesException("Error 0047: " + GetType().Name + ": " + ex.Message, Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
 
@@ -70,7 +70,6 @@ namespace RenraVik
 
             // Method is sent as given; GET or HEAD make GetRequestStream throw, which arrives as
             // Error 0048.
-            bool HttpPostSucceeded = false;
 
             try
             {
@@ -118,8 +117,6 @@ namespace RenraVik
                     //zatvaranje response-a
                     resp.Close();
                 }
-
-                HttpPostSucceeded = true;
             }
             catch (MessagesException ex)
             {
@@ -128,7 +125,7 @@ namespace RenraVik
             catch (System.Exception ex)
             {
                 // An error status arrives as a WebException that holds the open response.
-                if (ex is WebException && ((WebException)ex).Response != null) ((WebException)ex).Response.Close();
+                (ex as WebException)?.Response?.Close();
                 throw new MessagesException("Error 0048: " + GetType().Name + ": " + ex.Message, Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
 
@@ -140,8 +137,6 @@ namespace RenraVik
         //metoda za POST/PUT zahteve
         public bool HttpPostPut(String URI, String Parameters, String Method, string clientId, string clientSecret, bool IsAuth, ref String str)
         {
-
-            bool HttpPostSucceeded = false;
 
             try
             {
@@ -187,8 +182,6 @@ namespace RenraVik
                     //zatvaranje response-a
                     resp.Close();
                 }
-
-                HttpPostSucceeded = true;
             }
             catch (MessagesException ex)
             {                
@@ -197,7 +190,7 @@ namespace RenraVik
             catch (System.Exception ex)
             {
                 // An error status arrives as a WebException that holds the open response.
-                if (ex is WebException && ((WebException)ex).Response != null) ((WebException)ex).Response.Close();
+                (ex as WebException)?.Response?.Close();
                 throw new MessagesException("Error 0049: " + GetType().Name + ": " + ex.Message, Assembly.GetExecutingAssembly(), MessageType.Error, ex);
             }
 

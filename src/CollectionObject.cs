@@ -14,7 +14,6 @@ namespace RenraVik
 	/// </summary>
 	public class CollectionObject
 	{
-		OleDbConnection conn;
 		DataObject dObject = new DataObject();
 
 		public CollectionObject()
@@ -43,14 +42,12 @@ namespace RenraVik
 		{
 			try
 			{
-				DataTable dataTable = new DataTable();
-				dataTable = this.dObject.GetConfigTableKolekcija(clause);
+				DataTable dataTable = this.dObject.GetConfigTableKolekcija(clause);
 				ConfigTables configTableKolekcija = new ConfigTables();
 				// A query with no rows gives an empty collection, never null.
 				foreach (DataRow mRow in dataTable.Rows)
 				{
-					ConfigTable ctTemp = new ConfigTable(mRow);
-					configTableKolekcija.Add(ctTemp);
+					configTableKolekcija.Add(new ConfigTable(mRow));
 				}
 				return configTableKolekcija;
 			}
@@ -74,15 +71,13 @@ namespace RenraVik
 		{
 			try
 			{
-				DataTable dataTable = new DataTable();
-				dataTable = this.dObject.GetMessages(clause);
+				DataTable dataTable = this.dObject.GetMessages(clause);
                 Messages tableKolekcija = new Messages();
 				foreach (DataRow mRow in dataTable.Rows)
 				{
 					// Message rows are built with false as the second argument. The other item
 					// types take only the row.
-					Message mTemp = new Message(mRow, false);
-					tableKolekcija.Add(mTemp);
+					tableKolekcija.Add(new Message(mRow, false));
 				}
 				return tableKolekcija;
 			}
@@ -100,13 +95,11 @@ namespace RenraVik
 		{
 			try
 			{
-				DataTable dataTable = new DataTable();
-				dataTable = this.dObject.GetVerzijaBazeKolekcija(clause);
+				DataTable dataTable = this.dObject.GetVerzijaBazeKolekcija(clause);
 				VerzijaBazeKolekcija verzijaBazeKolekcija = new VerzijaBazeKolekcija();
 				foreach (DataRow mRow in dataTable.Rows)
 				{
-					VerzijaBaze ctTemp = new VerzijaBaze(mRow);
-					verzijaBazeKolekcija.Add(ctTemp);
+					verzijaBazeKolekcija.Add(new VerzijaBaze(mRow));
 				}
 				return verzijaBazeKolekcija;
 			}
@@ -124,13 +117,11 @@ namespace RenraVik
 		{
 			try
 			{
-				DataTable dataTable = new DataTable();
-				dataTable = this.dObject.GetOAuthParams(clause);
+				DataTable dataTable = this.dObject.GetOAuthParams(clause);
 				OAuths OAuthKolekcija = new OAuths();
 				foreach (DataRow mRow in dataTable.Rows)
 				{
-					OAuth OAuthTemp = new OAuth(mRow);
-					OAuthKolekcija.Add(OAuthTemp);
+					OAuthKolekcija.Add(new OAuth(mRow));
 				}
 				return OAuthKolekcija;
 			}
@@ -148,13 +139,11 @@ namespace RenraVik
 		{
 			try
 			{
-				DataTable dataTable = new DataTable();
-				dataTable = this.dObject.GetKorisnik(clause);
+				DataTable dataTable = this.dObject.GetKorisnik(clause);
 				Korisnici KorisnikKol = new Korisnici();
 				foreach (DataRow mRow in dataTable.Rows)
 				{
-					Korisnik KorisnikTemp = new Korisnik(mRow);
-					KorisnikKol.Add(KorisnikTemp);
+					KorisnikKol.Add(new Korisnik(mRow));
 				}
 				return KorisnikKol;
 			}

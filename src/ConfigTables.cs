@@ -7,8 +7,7 @@ namespace RenraVik
     {
         public string GetTypeCollectionObject()
         {
-            ConfigTable normativObj = new ConfigTable();
-            return normativObj.GetType().Name;
+            return typeof(ConfigTable).Name;
         }
     }
     #endregion

@@ -50,7 +50,6 @@ namespace RenraVik
 			
               
                 OleDbConn = new OleDbConnection(conString);
-                OleDbConn.ConnectionString = conString;
                 OleDbConn.Open();
                 return true;
             }
@@ -151,8 +150,7 @@ namespace RenraVik
                 foreach (KeyValuePair<int, List<String>> script in Common.UpgradeScript) {
                     if (mdbVersion < script.Key && appVersion >= script.Key) {
                         foreach (string query in script.Value) {
-                            string sqlQuery = query;
-                            OleDbCommand cmd = new OleDbCommand(sqlQuery, OleDbConn, OleDbTran);
+                            OleDbCommand cmd = new OleDbCommand(query, OleDbConn, OleDbTran);
                             cmd.ExecuteNonQuery();
                         }
                     }
@@ -179,8 +177,7 @@ namespace RenraVik
             try
             {
                 this.Connect();
-                string str = "";
-                str = "select count(*) from Poruke where 1 = 1 " + clause;
+                string str = "select count(*) from Poruke where 1 = 1 " + clause;
                 OleDbDataAdapter da = new OleDbDataAdapter(str, this.OleDbConn);
                 da.SelectCommand.Transaction = OleDbTran;
                 da.Fill(oDataTable);
@@ -208,8 +205,7 @@ namespace RenraVik
             try
             {
                this.Connect();
-		       string strselectcmd = "";
-		       strselectcmd = "select " + Helper.GetAllProperties(obj) + " from ConfigTable where 1 = 1 " + clause;
+		       string strselectcmd = "select " + Helper.GetAllProperties(obj) + " from ConfigTable where 1 = 1 " + clause;
 		       OleDbDataAdapter da =  new OleDbDataAdapter(strselectcmd, this.OleDbConn);
 		       da.SelectCommand.Transaction = OleDbTran;
 		       da.Fill(oDataTable);
@@ -237,8 +233,7 @@ namespace RenraVik
             try
             {
 	            this.Connect();
-	            string strselectcmd = "";
-	            strselectcmd = "select " + Helper.GetAllProperties(obj) + " from Poruke where 1 = 1 " + clause;
+	            string strselectcmd = "select " + Helper.GetAllProperties(obj) + " from Poruke where 1 = 1 " + clause;
 	            OleDbDataAdapter da =  new OleDbDataAdapter(strselectcmd, this.OleDbConn);
 	            da.SelectCommand.Transaction = OleDbTran;
 	            da.Fill(oDataTable);
@@ -266,8 +261,7 @@ namespace RenraVik
               try
               {
                   this.Connect();
-                  string strselectcmd = "";
-                  strselectcmd = "select " + Helper.GetAllProperties(obj) + " from VerzijaBaze where 1 = 1 " + clause;
+                  string strselectcmd = "select " + Helper.GetAllProperties(obj) + " from VerzijaBaze where 1 = 1 " + clause;
                   OleDbDataAdapter da = new OleDbDataAdapter(strselectcmd, this.OleDbConn);
                   da.SelectCommand.Transaction = OleDbTran;
                   da.Fill(oDataTable);
@@ -295,8 +289,7 @@ namespace RenraVik
             try 
             {
                 this.Connect();
-                string strselectcmd = "";
-                strselectcmd = "select " + Helper.GetAllProperties(obj) + " from OAuth where 1 = 1 " + clause;
+                string strselectcmd = "select " + Helper.GetAllProperties(obj) + " from OAuth where 1 = 1 " + clause;
                 OleDbDataAdapter da = new OleDbDataAdapter(strselectcmd, this.OleDbConn);
                 da.SelectCommand.Transaction = OleDbTran;
                 da.Fill(oDataTable);
@@ -324,8 +317,7 @@ namespace RenraVik
             try
             {
                this.Connect();
-                string strselectcmd = "";
-                strselectcmd = "select " + Helper.GetAllProperties(obj) + " from Korisnik where 1 = 1 " + clause;
+                string strselectcmd = "select " + Helper.GetAllProperties(obj) + " from Korisnik where 1 = 1 " + clause;
                 OleDbDataAdapter da = new OleDbDataAdapter(strselectcmd, this.OleDbConn);
                 da.SelectCommand.Transaction = OleDbTran;
                 da.Fill(oDataTable);

@@ -43,8 +43,7 @@ namespace RenraVik
             System.Type type = val.GetType();
             IList<PropertyInfo> props = new List<PropertyInfo>(type.GetProperties());
 
-            DataTable dt = new DataTable();
-            dt = CreateDT(data, props.Count);
+            DataTable dt = CreateDT(data, props.Count);
             
             T obj = (T)System.Activator.CreateInstance(typeof(T), MakeDataRow(data, props.Count, dt));
             list.Add(obj);
@@ -65,15 +64,10 @@ namespace RenraVik
         private DataTable CreateDT(Dictionary<string, string> d, int numColumn)
         {
             DataTable dt = new DataTable();
-            int i = 0;
 
             foreach (var item in d)
             {
-                DataColumn[] tempo = new DataColumn[d.Count];
-                tempo[i] = new DataColumn(item.Key);
-                tempo[i].DataType = System.Type.GetType("System.String");
-                dt.Columns.Add(tempo[i]);
-                i++;
+                dt.Columns.Add(new DataColumn(item.Key, typeof(string)));
             }
 
             return dt;

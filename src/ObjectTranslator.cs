@@ -45,7 +45,7 @@ namespace RenraVik
                 // becomes "25/03/2014/ 14:30", then Remove(10, 1) drops the character at index 10
                 // to give "25/03/2014 14:30". Text shorter than 11 characters, or any other
                 // layout, throws.
-                message.Date_time = DateTime.ParseExact(messageInfo.date_time.ToString().Replace(".", "/").Remove(10, 1), "dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture);
+                message.Date_time = DateTime.ParseExact(messageInfo.date_time.Replace(".", "/").Remove(10, 1), "dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture);
                 message.Article_id = Convert.ToInt32(messageInfo.article_id);
 
                 return message;
@@ -85,7 +85,7 @@ namespace RenraVik
                 message.Message_root_id = Convert.ToInt32(messageInfoWithName.message_root_id);
                 message.Message_parent_id = Convert.ToInt32(messageInfoWithName.message_parent_id);
                 message.Is_read = Convert.ToInt32(messageInfoWithName.is_read);
-                message.Date_time = DateTime.ParseExact(messageInfoWithName.date_time.ToString().Replace(".", "/").Remove(10, 1), "dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture);
+                message.Date_time = DateTime.ParseExact(messageInfoWithName.date_time.Replace(".", "/").Remove(10, 1), "dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture);
                 message.Article_id = Convert.ToInt32(messageInfoWithName.article_id);
                 // Only this overload fills Article_title; messages built from MessageInfo keep the
                 // default.

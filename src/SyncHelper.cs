@@ -176,7 +176,7 @@ namespace RenraVik
 
         public bool ResolveOneDirection()
         {
-            lastSync = Convert.ToDateTime(cObject.GetConfigTableKolekcija("")[0].LastSync);
+            lastSync = cObject.GetConfigTableKolekcija("")[0].LastSync;
             try
             {
                 Messages newServer = new Messages();
@@ -273,8 +273,7 @@ namespace RenraVik
 
             if (SessionSettings.IsError(response))
             {
-                ErrorObject eo = new ErrorObject();
-                eo = jsonFormat.MakeSerializedJSONData<ErrorObject>(response);
+                ErrorObject eo = jsonFormat.MakeSerializedJSONData<ErrorObject>(response);
                 MessageBox.Show(eo.error.message, "Renravik", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 Common.isLogin = false;
                 return k;
@@ -294,8 +293,7 @@ namespace RenraVik
             cws.HttpGet(Common.urlUser + "?user_name=" + System.Web.HttpUtility.UrlEncode(user), true, SessionSettings.oauth.Access_token, ref response);
             if (SessionSettings.IsError(response))
             {
-                ErrorObject eo = new ErrorObject();
-                eo = jsonFormat.MakeSerializedJSONData<ErrorObject>(response);
+                ErrorObject eo = jsonFormat.MakeSerializedJSONData<ErrorObject>(response);
                 MessageBox.Show(eo.error.message, "Renravik", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 Common.isLogin = false;
                 return k;
@@ -329,7 +327,6 @@ namespace RenraVik
         {
             int itemsPerPage = 100;
             Messages ms = new Messages();
-            Message m = new Message();
 
             int i = 0;
             while (true)
@@ -345,8 +342,7 @@ namespace RenraVik
 
                 if (SessionSettings.IsError(response))
                 {
-                    ErrorObject eo = new ErrorObject();
-                    eo = jsonFormat.MakeSerializedJSONData<ErrorObject>(response);
+                    ErrorObject eo = jsonFormat.MakeSerializedJSONData<ErrorObject>(response);
                     MessageBox.Show(eo.error.message, "Renravik", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     Common.isLogin = false;
                     break;
@@ -377,7 +373,6 @@ namespace RenraVik
         {
             int itemsPerPage = 100;
             Messages ms = new Messages();
-            Message m = new Message();
 
             int i = 0;
             while (true)
@@ -393,8 +388,7 @@ namespace RenraVik
 
                 if (SessionSettings.IsError(response))
                 {
-                    ErrorObject eo = new ErrorObject();
-                    eo = jsonFormat.MakeSerializedJSONData<ErrorObject>(response);
+                    ErrorObject eo = jsonFormat.MakeSerializedJSONData<ErrorObject>(response);
                     MessageBox.Show(eo.error.message, "Renravik", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     Common.isLogin = false;
                     break;
@@ -423,7 +417,6 @@ namespace RenraVik
         {
             int itemsPerPage = 100;
             Messages ms = new Messages();
-            Message m = new Message();
 
             int i = 0;
             while (true)
@@ -440,8 +433,7 @@ namespace RenraVik
 
                 if (SessionSettings.IsError(response))
                 {
-                    ErrorObject eo = new ErrorObject();
-                    eo = jsonFormat.MakeSerializedJSONData<ErrorObject>(response);
+                    ErrorObject eo = jsonFormat.MakeSerializedJSONData<ErrorObject>(response);
                     MessageBox.Show(eo.error.message, "Renravik", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     Common.isLogin = false;
                     break;
@@ -484,8 +476,7 @@ namespace RenraVik
 
             if (SessionSettings.IsError(response))
             {
-                ErrorObject eo = new ErrorObject();
-                eo = jsonFormat.MakeSerializedJSONData<ErrorObject>(response);
+                ErrorObject eo = jsonFormat.MakeSerializedJSONData<ErrorObject>(response);
                 MessageBox.Show(eo.error.message, "Renravik", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 Common.isLogin = false;
             }
