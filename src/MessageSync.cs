@@ -107,7 +107,7 @@ namespace RenraVik
             }
         }
 
-        private Messages ListToCollection(Messages wholelist, int singlelist)
+        private Messages ListToCollection(Messages wholelist, int messageId)
         {
             try
             {
@@ -116,7 +116,7 @@ namespace RenraVik
                 foreach (Message message in wholelist)
                 {
                     // Returns every match, or an empty collection if none match.
-                    if (singlelist == message.Message_id) { collection.Add(message); }
+                    if (messageId == message.Message_id) { collection.Add(message); }
                 }
 
                 return collection;
@@ -135,11 +135,11 @@ namespace RenraVik
         {
             try
             {
-                foreach (int singlelist in samelocalID)
+                foreach (int messageId in samelocalID)
                 {
                     // [0] throws when an id is missing from either list, reported as Error 0034.
                     // When an id occurs twice, only the first copy is compared.
-                    ComparePoruke(ListToCollection(localitem, singlelist)[0], ListToCollection(serveritem, singlelist)[0]);
+                    ComparePoruke(ListToCollection(localitem, messageId)[0], ListToCollection(serveritem, messageId)[0]);
                 }
             }
             catch (MessagesException ex)

@@ -16,8 +16,8 @@ namespace RenraVik
 		
 		public static bool IsOnline()
 		{
-        int description;
-          return InternetGetConnectedState(out description, 0);
+        int flags;
+          return InternetGetConnectedState(out flags, 0);
 		}
 		
 		public static bool IsError(string json)
